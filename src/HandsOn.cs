@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with no members or behaviour of its own.
+/// </summary>
+public class HandsOn : MonoBehaviour
+{
+}
