@@ -37,6 +37,8 @@ public class LauchMissle : MonoBehaviour
     {
         //Getting the underlying animation component from the parent object, which is attached to the gameObject
         missleLaunch = GetComponent<Animator>();
+        // The static flag outlives a scene load, so a new scene starts with no launch.
+        Launch = false;
     }
 
     // Update is called once per frame

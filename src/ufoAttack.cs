@@ -22,6 +22,8 @@ public class ufoAttack : MonoBehaviour
     void Start()
     {
         ufoTour = GetComponent<Animator>();
+        // The static flag outlives a scene load, so a new scene starts with no attack.
+        ufoIsAttacking = false;
 
         ufoLazer = GetComponent<LineRenderer>();
         ufoLazer.enabled = false;
