@@ -160,8 +160,9 @@ public static class MissileBase
         }
         if (line.Length > 0 && Typing())
         {
-            Find("InputField").GetComponent<InputField>().DeactivateInputField();
-            Find("InputField").GetComponent<CodeDecoder2>().CheckDecoder();
+            GameObject field = Find("InputField");
+            field.GetComponent<InputField>().DeactivateInputField();
+            field.GetComponent<CodeDecoder2>().CheckDecoder();
         }
     }
 

@@ -31,12 +31,18 @@ public class GameTests
         }
     }
 
-    // Starts the game and does the home row, then answers rounds until the wanted attack is on.
-    static void RoundWith(System.Func<bool> attack)
+    // Starts the game, skips the intro and does the home row, so that the first code shows.
+    static void WarmUp()
     {
         Start();
         Go("[Skip]");
         Go("asdfjkl;");
+    }
+
+    // Warms up, then answers rounds until the wanted attack is on.
+    static void RoundWith(System.Func<bool> attack)
+    {
+        WarmUp();
         for (int i = 0; i < 100 && !attack(); i++)
         {
             Go(Code());
@@ -117,9 +123,7 @@ public class GameTests
     [Fact]
     public void RightCodeStopsTheAttackAndANewRoundFollows()
     {
-        Start();
-        Go("[Skip]");
-        Go("asdfjkl;");
+        WarmUp();
         Assert.Matches("^[asdfjkl;]{4,7}$", Code());
         Assert.True(ufoAttack.ufoIsAttacking ^ LauchMissle.Launch);
         float before = Float("Danger", "Blend");
@@ -136,9 +140,7 @@ public class GameTests
     [Fact]
     public void WrongOrEmptyAnswerOnlyClearsTheField()
     {
-        Start();
-        Go("[Skip]");
-        Go("asdfjkl;");
+        WarmUp();
         string code = Code();
         bool ufo = ufoAttack.ufoIsAttacking;
         float before = Weight();
@@ -154,9 +156,7 @@ public class GameTests
     [Fact]
     public void FullMeterLocksTheFieldShowsTheBlastAndReloadsOnce()
     {
-        Start();
-        Go("[Skip]");
-        Go("asdfjkl;");
+        WarmUp();
         string code = Code();
         RunWhile(() => Weight() < 1f);
         Host.Frame();
