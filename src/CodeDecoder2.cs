@@ -21,7 +21,7 @@ public class CodeDecoder2 : MonoBehaviour
 
     private int length;
 
-    private string stringCharcs;
+    private string scrambledCode;
 
     public float currentWeight;
 
@@ -73,12 +73,12 @@ public class CodeDecoder2 : MonoBehaviour
             length = Random.Range(4, 8);
             for (int i = 0; i < length; i++)
             {
-                 // Appends to stringCharcs, which is cleared only on a correct answer in
+                 // Appends to scrambledCode, which is cleared only on a correct answer in
                  // CheckDecoder.
-                 stringCharcs += chars[Random.Range(0,8)];
+                 scrambledCode += chars[Random.Range(0,8)];
             }
             
-            source.text = stringCharcs;
+            source.text = scrambledCode;
 
             threat = true;
 
@@ -138,7 +138,7 @@ public class CodeDecoder2 : MonoBehaviour
         {
             threat = false;
             input.ActivateInputField();
-            stringCharcs = string.Empty;
+            scrambledCode = string.Empty;
             input.text = string.Empty;
             ufoAttack.ufoIsAttacking = false;
             LauchMissle.Launch = false;
