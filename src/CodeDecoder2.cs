@@ -11,7 +11,8 @@ public class CodeDecoder2 : MonoBehaviour
     [SerializeField] private GameObject explosion;
 
     /// <summary>
-    /// The eight home-row characters. Random.Range(0,8) excludes 8, so every index is valid.
+    /// The eight home-row characters. Random.Range(0, chars.Length) excludes the length, so every
+    /// index is valid.
     /// </summary>
     private string[] chars = new string[] {"a", "s", "d", "f", "j", "k", "l", ";"};
 
@@ -75,7 +76,7 @@ public class CodeDecoder2 : MonoBehaviour
             {
                  // Appends to scrambledCode, which is cleared only on a correct answer in
                  // CheckDecoder.
-                 scrambledCode += chars[Random.Range(0,8)];
+                 scrambledCode += chars[Random.Range(0, chars.Length)];
             }
             
             source.text = scrambledCode;
