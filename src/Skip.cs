@@ -15,14 +15,14 @@ public class Skip : MonoBehaviour
         GameObject.FindWithTag("ScrollingText").SetActive(false);
         GameObject.FindWithTag("Skip").SetActive(false);
 
-       scoreUI.gameObject.SetActive(true);
-       hands.gameObject.SetActive(true);
+       scoreUI.SetActive(true);
+       hands.SetActive(true);
       } else if(GameObject.FindWithTag("ScrollingText") || GameObject.FindWithTag("Skip"))
       {
         GameObject.FindWithTag("ScrollingText").SetActive(false);
         GameObject.FindWithTag("Skip").SetActive(false);
-       scoreUI.gameObject.SetActive(true);
-       hands.gameObject.SetActive(true);
+       scoreUI.SetActive(true);
+       hands.SetActive(true);
       }
     }
 }

@@ -77,8 +77,8 @@ public class StartCode : MonoBehaviour
          F == true && J == true && K == true &&
           L == true && semicolon == true)
         {
-            inputfieldss.gameObject.SetActive(true);
-            skippingagain.hands.gameObject.SetActive(false);
+            inputfieldss.SetActive(true);
+            skippingagain.hands.SetActive(false);
             // Clearing semicolon stops this block from running every frame. The other flags stay
             // set, so pressing semicolon again runs it again.
             semicolon = false;

@@ -68,8 +68,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
-
         public void SetActive(bool value)
         {
             activeSelf = value;
