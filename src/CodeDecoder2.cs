@@ -124,7 +124,7 @@ public class CodeDecoder2 : MonoBehaviour
             currentWeight += 0.1f * Time.deltaTime;
         } else
         {
-            currentWeight -= 1 * Time.deltaTime;
+            currentWeight -= Time.deltaTime;
         }
         
         danger.SetFloat("Blend", currentWeight);

@@ -25,7 +25,7 @@ public class TurrentControl : MonoBehaviour
     {
       lazer.SetPositions(new Vector3[] { startPoint.position, target.position});
       // Clears the beam after about one frame's duration, so the shot shows as a brief flash.
-      Invoke("ResetLazer", 1 * Time.deltaTime);
+      Invoke("ResetLazer", Time.deltaTime);
     }
 
     void ResetLazer()
