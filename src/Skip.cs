@@ -12,15 +12,15 @@ public class Skip : MonoBehaviour
       if(GameObject.FindWithTag("LastProgrammerTitle"))
       {
         GameObject.FindWithTag("LastProgrammerTitle").SetActive(false);
-        GameObject.FindWithTag("ScrollingText").SetActive(false);
-        GameObject.FindWithTag("Skip").SetActive(false);
+        GameObject.FindWithTag("ScrollingText")?.SetActive(false);
+        GameObject.FindWithTag("Skip")?.SetActive(false);
 
        scoreUI.SetActive(true);
        hands.SetActive(true);
       } else if(GameObject.FindWithTag("ScrollingText") || GameObject.FindWithTag("Skip"))
       {
-        GameObject.FindWithTag("ScrollingText").SetActive(false);
-        GameObject.FindWithTag("Skip").SetActive(false);
+        GameObject.FindWithTag("ScrollingText")?.SetActive(false);
+        GameObject.FindWithTag("Skip")?.SetActive(false);
        scoreUI.SetActive(true);
        hands.SetActive(true);
       }

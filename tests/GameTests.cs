@@ -72,12 +72,15 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(0f)]
-    [InlineData(4f)]
-    public void SkipEndsTheIntroWithOrWithoutTheTitle(float wait)
+    [InlineData(0f, true)]
+    [InlineData(4f, true)]
+    [InlineData(0f, false)]
+    [InlineData(4f, false)]
+    public void SkipEndsWhateverIsLeftOfTheIntro(float wait, bool text)
     {
         Start();
         Run(wait);
+        Find("ScrollingText").SetActive(text);
         Go("[Skip]");
         AssertIntroEnded();
     }
