@@ -48,7 +48,7 @@ public class ufoAttack : MonoBehaviour
             explode = true;
 
             // The beam fires at a fixed world point while weight is between 1.2 and 1.3. Above 1.3
-            // it is hidden again.
+            // it is hidden again, as it is when the attack ends.
             if (doomsdayClockTimer.currentWeight > 1.2f)
             {
                 ufoLazer.SetPositions(new Vector3[] {transform.position, new Vector3(25f,3f,27f) });
@@ -73,6 +73,7 @@ public class ufoAttack : MonoBehaviour
                 Destroy(deadUfo, 2f);
                 explode = false;
             }
+            ufoLazer.enabled = false;
             
             ufoTour.SetFloat("travel", 0f);
         }
